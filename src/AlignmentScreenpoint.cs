@@ -1,0 +1,23 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public enum AlignmentScreenpoint
+{
+
+    TopLeft,
+
+    TopMiddle,
+
+    TopRight,
+
+    LeftMiddle,
+
+    RightMiddle,
+
+    BottomLeft,
+
+    BottomMiddle,
+
+    BottomRight,
+}

@@ -1,0 +1,13 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public enum Boton
+{
+
+    menu,
+
+    repetir,
+
+    siguiente,
+}

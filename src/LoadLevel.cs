@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class LoadLevel : MonoBehaviour
+{
+   public string levelToLoad;
+   public void Start ()
+    {
+		Application.LoadLevel(GameManager.levelToLoad);
+	}
+
+}
