@@ -65,8 +65,16 @@ public class BotonEngancharDesenganchar : MonoBehaviour
     }
     public virtual void FarCamera()
     {
+        newCameraPosition = 18;
+        newCameraPivotPosition = 8;
+        smoothFollow.distance = newCameraPosition;
+        smoothFollow.height = newCameraPivotPosition;
     }
     public virtual void NearCamera()
     {
+        newCameraPosition = 10;
+        newCameraPivotPosition = 5;
+        smoothFollow.distance = newCameraPosition;
+        smoothFollow.height = newCameraPivotPosition;
     }
 }

@@ -35,8 +35,8 @@ public class ScreenCamSwitcher : MonoBehaviour {
     public void reshowBT() {
         leftbt.gameObject.SetActive(true);
         rightbt.gameObject.SetActive(true);
-        if(cpos == 0) rightbt.gameObject.SetActive(false);
-        if(cpos == camPos.Length-1) leftbt.gameObject.SetActive(false);
+        if(cpos == 0) leftbt.gameObject.SetActive(false);
+        if(cpos == camPos.Length-1) rightbt.gameObject.SetActive(false);
         Bts.gameObject.SetActive(true);
     }
 
