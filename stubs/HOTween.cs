@@ -23,10 +23,10 @@ namespace Holoville.HOTween
         internal EaseType ease;
         internal TweenCallback onComplete;
 
-        public TweenParms Prop(string p_propName, object p_endVal) { property = p_propName; endValue = (Vector3)p_endVal; return this; }
-        public TweenParms Ease(EaseType p_easeType) { ease = p_easeType; return this; }
-        public TweenParms Delay(float p_delay) { delay = p_delay; return this; }
-        public TweenParms OnComplete(TweenCallback p_function) { onComplete = p_function; return this; }
+        public TweenParms Prop(string name, object value) { property = name; endValue = (Vector3)value; return this; }
+        public TweenParms Ease(EaseType easeType) { ease = easeType; return this; }
+        public TweenParms Delay(float seconds) { delay = seconds; return this; }
+        public TweenParms OnComplete(TweenCallback callback) { onComplete = callback; return this; }
     }
 
     public class HOTween : MonoBehaviour
@@ -42,10 +42,10 @@ namespace Holoville.HOTween
 
         readonly List<Tween> tweens = new List<Tween>();
 
-        public static void To(object p_target, float p_duration, TweenParms p_parms)
+        public static void To(object target, float duration, TweenParms parms)
         {
             HOTween runner = GameObject.Find("HOTween")?.GetComponent<HOTween>() ?? new GameObject("HOTween").AddComponent<HOTween>();
-            runner.tweens.Add(new Tween { target = p_target, property = p_target.GetType().GetProperty(p_parms.property), duration = p_duration, parms = p_parms });
+            runner.tweens.Add(new Tween { target = target, property = target.GetType().GetProperty(parms.property), duration = duration, parms = parms });
         }
 
         public void Update()

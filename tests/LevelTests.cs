@@ -39,13 +39,17 @@ public class LevelTests
     }
 
     [Fact]
-    public void ArrowKeysSteerTheDrawnWheelWhichSpringsBack()
+    public void ArrowKeysAndATouchSteerTheDrawnWheelWhichSpringsBack()
     {
         Play.Start("level_1");
         Host.Key(KeyCode.RightArrow, 3);
         Assert.Equal(100, GUI.drawn.Single().angle);
         Host.Step(200);
         Assert.InRange(Play.Get<SteeringWheel>("Volante").angle, -0.1f, 0.1f);
+        Application.platform = RuntimePlatform.Android;
+        Input.touches = new[] { new Touch { position = new Vector2(10, 64) } };
+        Host.Step();
+        Assert.Equal(-90, Play.Get<SteeringWheel>("Volante").angle, 3);
     }
 
     [Fact]
