@@ -77,14 +77,15 @@ static Dictionary<string, string> Snapshot()
         GameObject g = objects[i];
         string name = (g.transform.parent ? g.transform.parent.name + "/" : "") + g.name;
         d[i + "|" + name + " active"] = Show(g.activeInHierarchy);
-        foreach (Component c in g.GetComponentsInChildren(typeof(Component)).Where(c => c.gameObject == g))
+        foreach (Component c in g.GetComponents(typeof(Component)))
         {
             Type t = c.GetType();
             foreach (MemberInfo m in t.GetMembers(BindingFlags.Public | BindingFlags.Instance))
             {
                 if (m.DeclaringType == typeof(Component) || m.DeclaringType == typeof(UnityEngine.Object) || m.Name == "rotation" || m.Name == "parent") continue;
-                if (m is FieldInfo f) d[i + "|" + name + " " + t.Name + "." + m.Name] = Show(f.GetValue(c));
-                else if (m is PropertyInfo p && p.CanWrite) d[i + "|" + name + " " + t.Name + "." + m.Name] = Show(p.GetValue(c));
+                string key = i + "|" + name + " " + t.Name + "." + m.Name;
+                if (m is FieldInfo f) d[key] = Show(f.GetValue(c));
+                else if (m is PropertyInfo p && p.CanWrite) d[key] = Show(p.GetValue(c));
             }
         }
     }

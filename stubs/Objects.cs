@@ -62,8 +62,10 @@ namespace UnityEngine
         public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
         public Component GetComponent(string type) => components.FirstOrDefault(c => c.GetType().Name == type);
 
+        public Component[] GetComponents(Type type) => components.Where(type.IsInstanceOfType).ToArray();
+
         public Component[] GetComponentsInChildren(Type type) =>
-            components.Where(type.IsInstanceOfType).Concat(transform.children.SelectMany(t => t.gameObject.GetComponentsInChildren(type))).ToArray();
+            GetComponents(type).Concat(transform.children.SelectMany(t => t.gameObject.GetComponentsInChildren(type))).ToArray();
 
         public void SendMessage(string method, object value)
         {
