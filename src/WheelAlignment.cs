@@ -36,6 +36,7 @@ public void Update() {
 			if (acoplado && engancheAcoplado.enganchado) {
 				RotationValue += CorrespondingColliderRotation.rpm * 6 * Time.deltaTime;
 				cfgJoint.zMotion = ConfigurableJointMotion.Locked;
+				CorrespondingCollider.brakeTorque = 0;
 
 			} else {
 			

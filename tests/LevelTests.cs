@@ -165,6 +165,7 @@ public class LevelTests
         Host.HitchZone(true);
         Host.Tap("Enganche");
         Assert.Equal(ConfigurableJointMotion.Locked, joint.zMotion);
+        Assert.Equal(0, trailerWheel.brakeTorque);
         Host.Wheels(0, 1.5f);
         Assert.Null(GameObject.Find("Skid(Clone)"));
         Host.Wheels(0, -1.6f);
