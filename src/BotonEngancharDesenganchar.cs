@@ -15,15 +15,14 @@ public class BotonEngancharDesenganchar : MonoBehaviour
     }
     public virtual void Update()
     {
-        bool x = true;
         if(Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
         {
-            for (int u = 0, t = Input.touches.Length; u < t; u++)
+            for (int i = 0, count = Input.touches.Length; i < count; i++)
             {
-                Touch a = Input.touches[u];
-                if(this.guiTexture.HitTest(a.position) && a.phase == TouchPhase.Began)
+                Touch touch = Input.touches[i];
+                if(this.guiTexture.HitTest(touch.position) && touch.phase == TouchPhase.Began)
                 {
-                    if(engancheAcopladoScript.enganchado == x)
+                    if(engancheAcopladoScript.enganchado)
                     {
                         truckScript.AttachedTrailer = false;
                         engancheAcopladoScript.Desenganchar();
@@ -45,7 +44,7 @@ public class BotonEngancharDesenganchar : MonoBehaviour
         {
             if(Input.GetMouseButtonDown(0) && this.guiTexture.HitTest(Input.mousePosition))
             {
-                if(engancheAcopladoScript.enganchado == x)
+                if(engancheAcopladoScript.enganchado)
                 {
                     truckScript.AttachedTrailer = false;
                     engancheAcopladoScript.Desenganchar();

@@ -11,21 +11,19 @@ public class BtCamPan : MonoBehaviour
     }
     public virtual void Update()
     {
-        float x = 1;
-        Color y = this.guiTexture.color;
-        y.a = Convert.ToSingle(x);
-        this.guiTexture.color = y;
+        Color color = this.guiTexture.color;
+        color.a = 1;
+        this.guiTexture.color = color;
         if(Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
         {
-            for (int u = 0, t = Input.touches.Length; u < t; u++)
+            for (int i = 0, count = Input.touches.Length; i < count; i++)
             {
-                Touch a = Input.touches[u];
-                if(this.guiTexture.HitTest(a.position))
+                Touch touch = Input.touches[i];
+                if(this.guiTexture.HitTest(touch.position))
                 {
-                    float z = 0.75F;
-                    Color b = this.guiTexture.color;
-                    b.a = Convert.ToSingle(z);
-                    this.guiTexture.color = b;
+                    Color touchedColor = this.guiTexture.color;
+                    touchedColor.a = 0.75F;
+                    this.guiTexture.color = touchedColor;
                     camScript.switchTo(direction);
                 }
             }
@@ -34,10 +32,9 @@ public class BtCamPan : MonoBehaviour
         {
             if(Input.GetMouseButtonDown(0) && this.guiTexture.HitTest(Input.mousePosition))
             {
-                float c = 0.75F;
-                Color d = this.guiTexture.color;
-                d.a = Convert.ToSingle(c);
-                this.guiTexture.color = d;
+                Color clickedColor = this.guiTexture.color;
+                clickedColor.a = 0.75F;
+                this.guiTexture.color = clickedColor;
                 camScript.switchTo(direction);
             }
         }

@@ -13,10 +13,10 @@ public class BtGyro : MonoBehaviour
     {
         if(Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
         {
-            for (int u = 0, t = Input.touches.Length; u < t; u++)
+            for (int i = 0, count = Input.touches.Length; i < count; i++)
             {
-                Touch a = Input.touches[u];
-                if(this.guiTexture.HitTest(a.position) && a.phase == TouchPhase.Began)
+                Touch touch = Input.touches[i];
+                if(this.guiTexture.HitTest(touch.position) && touch.phase == TouchPhase.Began)
                 {
                     lvlmanager.controlselected("gyro");
                 }

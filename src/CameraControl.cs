@@ -20,29 +20,26 @@ public class CameraControl : MonoBehaviour
     }
     public virtual void Update()
     {
-        float x = 0.2F;
-        Color y = this.guiTexture.color;
-        y.a = Convert.ToSingle(x);
-        this.guiTexture.color = y;
+        Color color = this.guiTexture.color;
+        color.a = 0.2F;
+        this.guiTexture.color = color;
         if(Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
         {
-            for (int w = 0, v = Input.touches.Length; w < v; w++)
+            for (int i = 0, count = Input.touches.Length; i < count; i++)
             {
-                Touch u = Input.touches[w];
-                if(this.guiTexture.HitTest(u.position) && u.phase == TouchPhase.Began)
+                Touch touch = Input.touches[i];
+                if(this.guiTexture.HitTest(touch.position) && touch.phase == TouchPhase.Began)
                 {
-                    float t = 0.35F;
-                    Color z = this.guiTexture.color;
-                    z.a = Convert.ToSingle(t);
-                    this.guiTexture.color = z;
+                    Color touchedColor = this.guiTexture.color;
+                    touchedColor.a = 0.35F;
+                    this.guiTexture.color = touchedColor;
                     cCamera++;
                     if(cCamera == 5)
                     {
                         cCamera = 1;
                     }
                     Debug.Log("Changement de caméra " + cCamera);
-                    int a = cCamera;
-                    if(a == 1)
+                    if(cCamera == 1)
                     {
                         camera1.camera.enabled = true;
                         camera2.camera.enabled = false;
@@ -51,7 +48,7 @@ public class CameraControl : MonoBehaviour
                     }
                     else
                     {
-                        if(a == 2)
+                        if(cCamera == 2)
                         {
                             camera1.camera.enabled = false;
                             camera2.camera.enabled = true;
@@ -60,7 +57,7 @@ public class CameraControl : MonoBehaviour
                         }
                         else
                         {
-                            if(a == 3)
+                            if(cCamera == 3)
                             {
                                 camera1.camera.enabled = false;
                                 camera2.camera.enabled = false;
@@ -69,7 +66,7 @@ public class CameraControl : MonoBehaviour
                             }
                             else
                             {
-                                if(a == 4)
+                                if(cCamera == 4)
                                 {
                                     camera1.camera.enabled = false;
                                     camera2.camera.enabled = false;
@@ -92,8 +89,7 @@ public class CameraControl : MonoBehaviour
                     cCamera = 1;
                 }
                 Debug.Log("Changement de caméra " + cCamera);
-                int z = cCamera;
-                if(z == 1)
+                if(cCamera == 1)
                 {
                     camera1.camera.enabled = true;
                     camera2.camera.enabled = false;
@@ -102,7 +98,7 @@ public class CameraControl : MonoBehaviour
                 }
                 else
                 {
-                    if(z == 2)
+                    if(cCamera == 2)
                     {
                         camera1.camera.enabled = false;
                         camera2.camera.enabled = true;
@@ -111,7 +107,7 @@ public class CameraControl : MonoBehaviour
                     }
                     else
                     {
-                        if(z == 3)
+                        if(cCamera == 3)
                         {
                             camera1.camera.enabled = false;
                             camera2.camera.enabled = false;
@@ -120,7 +116,7 @@ public class CameraControl : MonoBehaviour
                         }
                         else
                         {
-                            if(z == 4)
+                            if(cCamera == 4)
                             {
                                 camera1.camera.enabled = false;
                                 camera2.camera.enabled = false;

@@ -12,28 +12,25 @@ public class ClosePause : MonoBehaviour
     }
     public virtual void Update()
     {
-        float x = 1;
-        Color y = this.guiTexture.color;
-        y.a = Convert.ToSingle(x);
-        this.guiTexture.color = y;
+        Color color = this.guiTexture.color;
+        color.a = 1;
+        this.guiTexture.color = color;
         if(Input.GetMouseButton(0) && this.guiTexture.HitTest(Input.mousePosition) && !(clicked))
         {
-            float z = 0.1F;
-            Color a = this.guiTexture.color;
-            a.a = Convert.ToSingle(z);
-            this.guiTexture.color = a;
+            Color clickedColor = this.guiTexture.color;
+            clickedColor.a = 0.1F;
+            this.guiTexture.color = clickedColor;
             UnpauseGame();
         }
-        for (int v = 0, u = Input.touches.Length; v < u; v++)
+        for (int i = 0, count = Input.touches.Length; i < count; i++)
         {
-            Touch t = Input.touches[v];
-            if(this.guiTexture.HitTest(t.position) && t.phase == TouchPhase.Began && !(clicked) && !(clicked))
+            Touch touch = Input.touches[i];
+            if(this.guiTexture.HitTest(touch.position) && touch.phase == TouchPhase.Began && !(clicked))
             {
                 clicked = true;
-                float b = 0.1F;
-                Color c = this.guiTexture.color;
-                c.a = Convert.ToSingle(b);
-                this.guiTexture.color = c;
+                Color touchedColor = this.guiTexture.color;
+                touchedColor.a = 0.1F;
+                this.guiTexture.color = touchedColor;
                 UnpauseGame();
             }
         }
